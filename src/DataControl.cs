@@ -964,7 +964,7 @@ public class DataControl : MonoBehaviour
 		//귀신을 10번 만났습니다.
 		if(gCatched > 9)
 		{
-			mbpAchieve = MbPresent.AchieveType.seonyeong_is_weird;
+			mbpAchieve = MbPresent.AchieveType.evdenia_is_weird;
 			DataManager.i.reportAchievement(mbpAchieve);
 		}
 	}

@@ -10,6 +10,8 @@ public class IABControl : MonoBehaviour {
 		var LICENSE_KEY = "YOUR_GOOGLE_PLAY_LICENSE_KEY";
 
 		GoogleIAB.init(LICENSE_KEY);
+		// the store's answer: paid -> blood, either way the purchase popup closes
+		GoogleIAB.onPurchase = delegate(string sku, bool paid){ if(paid) AddBlood(sku); MenuControl.i.popupPanel.SetActive(false); };
 	}
 
 	void Start(){

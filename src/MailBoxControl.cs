@@ -58,7 +58,7 @@ public class MailBoxControl : MonoBehaviour {
     public void receive( int index ) {
         MbPresent mData = DataManager.i.MbPresents[index];
         
-        if (mData.mPresentType == MbPresent.PresentType.Coin) {
+        if (mData.mPresentType == MbPresent.PresentType.Soul) {
             DataManager.i.TotalSoul += mData.RwValue;
             MenuControl.i.soulQty.text = DataManager.i.TotalSoul.ToString();
         } else if( mData.mPresentType == MbPresent.PresentType.Blood ) {
@@ -105,7 +105,7 @@ public class MailBoxControl : MonoBehaviour {
         // Every present is paid out before the list is cleared, so nothing is credited twice.
         for (int i = 0; i < DataManager.i.MbPresents.Count; i++) {
             MbPresent mData = DataManager.i.MbPresents[i];
-            if (mData.mPresentType == MbPresent.PresentType.Coin) {
+            if (mData.mPresentType == MbPresent.PresentType.Soul) {
                 DataManager.i.TotalSoul += mData.RwValue;
                 MenuControl.i.soulQty.text = DataManager.i.TotalSoul.ToString();
             } else if (mData.mPresentType == MbPresent.PresentType.Blood) {
