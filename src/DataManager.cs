@@ -84,6 +84,8 @@ public class DataManager : MonoBehaviour, OnStateLoadedListener {
 		MbPresents.Add(new MbPresent((int)type, MbPresent.MBItemType.ACHIEVEMENT, MbPresent.PresentType.Soul, AchieveRwValue, "", type.ToString()));
 		SaveMbPresents();
 		SaveRewardData();
+		if(MenuControl.i != null)
+			MenuControl.i.mailBox.setCount();
 	}
 
 	//Google cloud slot 0 (해킹 방어 백업: soul, blood)
@@ -129,6 +131,8 @@ public class DataManager : MonoBehaviour, OnStateLoadedListener {
 	public void SaveSoulData(){
 		ES2.Save(TotalSoul, TAG + "coin");
 		ES2.Save(TotalBlood, TAG + "blood");
+		// 클라우드 슬롯 0도 같은 값으로 (다음 로그인 때 이 값이 로컬을 덮는다)
+		SaveGGCSlot0();
 	}
 
 	public void SaveUpgradeData(){

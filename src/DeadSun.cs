@@ -19,7 +19,6 @@ public class DeadSun : MonoBehaviour {
 	}
 
 	public void ResetDeadSun(){
-		darkEffect = false;
-		catching = false;
+		Prepare();
 	}
 }

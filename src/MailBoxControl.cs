@@ -72,6 +72,7 @@ public class MailBoxControl : MonoBehaviour {
         DataManager.i.MbPresents.RemoveAt( index );
         // Saving right after removal means a claimed present is not kept in the stored list.
         DataManager.i.SaveMbPresents();
+        DataManager.i.SaveSoulData();
     }
 
     public void removeItem( GameObject _object ) {
@@ -117,6 +118,7 @@ public class MailBoxControl : MonoBehaviour {
 
         DataManager.i.MbPresents.Clear();
         DataManager.i.SaveMbPresents();
+        DataManager.i.SaveSoulData();
         DcUtil.removeAllChild (itemsGrid);
     }
 }

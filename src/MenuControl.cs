@@ -153,6 +153,7 @@ public class MenuControl : MonoBehaviour {
 	//Missions
 	public void CheckViewMission(){
 		DataControl.i.CheckStoryMission();
+		DataManager.i.SaveMissionData();
 	}
 
 	public void PopUpMissionAchieved(int character, int mission){

@@ -63,7 +63,7 @@ public class PlayItems : MonoBehaviour {
         }
 
         // common items
-        if(itemSpawned == false || (itemSpawned250 == false && (int)DataControl.i.distance < 500)){
+        if((itemSpawned == false && (int)DataControl.i.distance >= 500) || (itemSpawned250 == false && (int)DataControl.i.distance < 500)){
             // Range's int overload excludes the upper bound, so r is 0 to 5, one value per case
             // below.
             int r = Random.Range(0,6);

@@ -1226,7 +1226,7 @@ public class Souls : MonoBehaviour {
 					// First lane: i = 0 sits at z = -2.15 × 9 = -19.35, and i = 19 at +21.5.
 					soul.transform.position = c.transform.position + new Vector3(-0.4f, 1.2f, -2.15f*(9- i));
 				} else {
-					soul.transform.position = c.transform.position + new Vector3(0.4f, 1.2f, -2.15f*(49- i));
+					soul.transform.position = c.transform.position + new Vector3(0.4f, 1.2f, -2.15f*(29- i));
 				}
 				
 				ArrangeSoul(soul, c);
