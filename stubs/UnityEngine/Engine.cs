@@ -20,7 +20,7 @@ namespace UnityEngine {
 		internal static double time, dt;
 		internal static int frame;
 		static int hold;
-		static bool makingAsset, dirty;
+		static bool dirty;
 
 		static readonly Predicate<GameObject> goneObject = delegate(GameObject g){ return g._destroyed || g._asset; };
 		static readonly Predicate<Component> goneComp = delegate(Component c){ return c._destroyed || c._go._asset; };
@@ -66,7 +66,7 @@ namespace UnityEngine {
 		}
 
 		// Objects made inside get Awake/OnEnable only when build returns.
-		public static void Build(Action build){
+		static void Build(Action build){
 			hold++;
 			try {
 				build();
@@ -75,16 +75,6 @@ namespace UnityEngine {
 			}
 			if (hold > 0) return;
 			for (int i = 0; i < comps.Count; i++) Sync(comps[i]);
-		}
-
-		// A GameObject that is an asset from the start (no lifecycle, not found in the scene).
-		public static GameObject Prefab(string name){
-			makingAsset = true;
-			try {
-				return new GameObject(name);
-			} finally {
-				makingAsset = false;
-			}
 		}
 
 		// Makes go an asset (if not one yet) that Resources.Load(path) returns.
@@ -162,8 +152,7 @@ namespace UnityEngine {
 		}
 
 		internal static void AddObject(GameObject g){
-			if (makingAsset) g._asset = true;
-			else objects.Add(g);
+			objects.Add(g);
 		}
 
 		internal static void AddComponent(Component c){

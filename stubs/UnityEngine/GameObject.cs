@@ -55,15 +55,6 @@ namespace UnityEngine {
 			return null;
 		}
 
-		public T[] GetComponents<T>() where T : Component {
-			List<T> found = new List<T>();
-			for (int i = 0; i < _comps.Count; i++) {
-				T t = _comps[i] as T;
-				if (t != null && !t._destroyed) found.Add(t);
-			}
-			return found.ToArray();
-		}
-
 		public T AddComponent<T>() where T : Component {
 			Component c = Add(typeof(T));
 			Engine.Sync(c);

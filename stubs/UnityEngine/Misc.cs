@@ -44,7 +44,6 @@ namespace UnityEngine {
 		}
 
 		public static Color white { get { return new Color(1f, 1f, 1f); } }
-		public static Color black { get { return new Color(0f, 0f, 0f); } }
 	}
 
 	public struct Rect {
@@ -59,12 +58,7 @@ namespace UnityEngine {
 	}
 
 	public static class Mathf {
-		public static float Min(float a, float b){ return a < b ? a : b; }
 		public static int Min(int a, int b){ return a < b ? a : b; }
-		public static float Max(float a, float b){ return a > b ? a : b; }
-		public static int Max(int a, int b){ return a > b ? a : b; }
-		public static float Abs(float f){ return System.Math.Abs(f); }
-		public static int Abs(int value){ return System.Math.Abs(value); }
 
 		// Halves go to the even number, as in Unity.
 		public static int RoundToInt(float f){
@@ -72,7 +66,7 @@ namespace UnityEngine {
 		}
 	}
 
-	// One generator behind both ranges; tests reseed it through seed.
+	// One generator; tests reseed it through seed.
 	public static class Random {
 		static System.Random rng = new System.Random();
 
@@ -83,11 +77,6 @@ namespace UnityEngine {
 		// max excluded.
 		public static int Range(int min, int max){
 			return max <= min ? min : rng.Next(min, max);
-		}
-
-		// Both ends included.
-		public static float Range(float min, float max){
-			return min + (max - min) * (rng.Next(0, 16777217) / 16777216f);
 		}
 	}
 

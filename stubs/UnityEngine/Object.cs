@@ -157,9 +157,5 @@ namespace UnityEngine {
 		public void StopCoroutine(string methodName){
 			Engine.StopRoutines(this, methodName);
 		}
-
-		public void StopAllCoroutines(){
-			Engine.StopRoutines(this, null);
-		}
 	}
 }

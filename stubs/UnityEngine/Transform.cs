@@ -66,13 +66,6 @@ namespace UnityEngine {
 			return _children[index];
 		}
 
-		// A direct child by name.
-		public Transform Find(string name){
-			for (int i = 0; i < _children.Count; i++)
-				if (_children[i]._go.name == name) return _children[i];
-			return null;
-		}
-
 		// Only the up axis is used: turns the position about the point and adds to the yaw.
 		public void RotateAround(Vector3 point, Vector3 axis, float angle){
 			position = point + Turn(position - point, angle);
