@@ -50,7 +50,7 @@ public class DataTests : GameTest {
 		NoErrors();
 	}
 
-	// a Korean mailbox row must not show the achievement's code name as its text
+	// job 7: the settings survive a restart and drive the muting
 	[Fact]
 	public void SettingsSurviveARestartAndMuteTheSound(){
 		ToGame();
