@@ -148,8 +148,7 @@ public class DataTests : GameTest {
 		m.SaveGGCSlot0();
 		Restart();
 		CheckSaved();
-		PlayGamesPlatform.refuseSignIn = true;
-		Restart();
+		RestartOffline();
 		CheckSaved();
 
 		PlayGamesPlatform.refuseSignIn = false;

@@ -50,6 +50,12 @@ public abstract class GameTest : IDisposable {
 		ToGame();
 	}
 
+	// the game again with sign-in refused, so only the local save is read
+	protected void RestartOffline(){
+		PlayGamesPlatform.refuseSignIn = true;
+		Restart();
+	}
+
 	protected void Tap(string obj, string method, object arg = null){
 		if (arg == null) Play.Find(obj).SendMessage(method);
 		else Play.Find(obj).SendMessage(method, arg);

@@ -8,12 +8,6 @@ public class MenuTests : GameTest {
 	static DataManager DM { get { return DataManager.i; } }
 	static DataControl Data { get { return DataControl.i; } }
 
-	// the game again with sign-in refused, so only the local save is read
-	void RestartOffline(){
-		PlayGamesPlatform.refuseSignIn = true;
-		Restart();
-	}
-
 	// pickups under Souls made from the prefab with this tag
 	static int Pickups(string tag){
 		int n = 0;

@@ -8,12 +8,6 @@ using Xunit;
 public class ShopTests : GameTest {
 	static DataManager DM { get { return DataManager.i; } }
 
-	// the game again with sign-in refused, so only the local save is read
-	void RestartOffline(){
-		PlayGamesPlatform.refuseSignIn = true;
-		Restart();
-	}
-
 	// two achievement presents (500 soul each) and one of 5 blood, then the mailbox opened
 	void OpenMailBoxWithPresents(){
 		ToGame();
