@@ -47,19 +47,19 @@ public class LogoControl : MonoBehaviour {
 		
 		if (showLogo) {
 			if (logoFadeInTimer > 0) {
-				logoFadeInTimer -= Time.deltaTime;
+				if (Event.current.type == EventType.Repaint) logoFadeInTimer -= Time.deltaTime;
 				
 				GUI.color = new Color (1.0f, 1.0f, 1.0f, 1.0f - (logoFadeInTimer / logoFadeInDelay));
 				GUI.DrawTexture(new Rect((Screen.width/2f)-logoW/2, (Screen.height/2f)-logoH/2,logoW,logoH), logoTexture);
 				
 			} else {
-				logoViewDelay -= Time.deltaTime;
+				if (Event.current.type == EventType.Repaint) logoViewDelay -= Time.deltaTime;
 				GUI.color = Color.white;
 				GUI.DrawTexture(new Rect((Screen.width/2f)-logoW/2, (Screen.height/2f)-logoH/2, logoW,logoH), logoTexture);
 				if (logoViewDelay < 0f) showLogo = false;
 			}
 		} else if (logoFadeOutTimer > 0) {
-			logoFadeOutTimer -= Time.deltaTime;
+			if (Event.current.type == EventType.Repaint) logoFadeOutTimer -= Time.deltaTime;
 			
 			GUI.color = new Color (1.0f, 1.0f, 1.0f, (logoFadeOutTimer / logoFadeOutDelay));
 			GUI.DrawTexture(new Rect((Screen.width/2f)-logoW/2, (Screen.height/2f)-logoH/2, logoW,logoH), logoTexture);

@@ -87,9 +87,10 @@ public class MailBoxControl : MonoBehaviour {
             Transform ob = itemsGrid.transform.GetChild(i);
             if (i > 0) {
                 Transform obJectasr = itemsGrid.transform.GetChild(i - 1);
-                // Each row is placed 170 below the one before it, so once rows are removed the
-                // spacing differs from the 180 used when the list was built.
-                ob.localPosition = new Vector3(ob.localPosition.x, obJectasr.localPosition.y - 170.0f, ob.localPosition.z);
+                // Each row is placed 180 below the one before it, as when the list was built.
+                ob.localPosition = new Vector3(ob.localPosition.x, obJectasr.localPosition.y - 180.0f, ob.localPosition.z);
+            } else {
+                ob.localPosition = new Vector3(ob.localPosition.x, 0, ob.localPosition.z);
             }
             ob.GetComponent<MBItem>().Index = i;
         }

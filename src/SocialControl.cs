@@ -96,6 +96,7 @@ public class SocialControl : MonoBehaviour
         {
             MenuControl.i.showRewardPopup(null, PopupReward.RewardType.Reward_FBLogin_Soul, DataManager.i.FbLoginRwVale, "소울 보상", "bonussoul", DataManager.i.FbLoginRwVale + " 소울", "soulbuttin", "보상받기");
         }
+        hOperatedFBLogin = false;
 
         SPFacebook.instance.LoadUserData();
     }
@@ -164,6 +165,7 @@ public class SocialControl : MonoBehaviour
             go.SendMessage("setPicture", data.GetProfileUrl(FacebookProfileImageSize.large));
             go.transform.localPosition = new Vector3(0, -160 * _rank, 0);
             go.GetComponent<RankItem>().EventReceiver = this.gameObject;
+            go.GetComponent<RankItem>().UserID = data.id;
 
             _rank++;
         }
@@ -173,11 +175,13 @@ public class SocialControl : MonoBehaviour
     {
         if(uiRankGrid.transform.childCount > 0)
         {
-            foreach(Transform child in uiRankGrid.transform)
+            for(int n = uiRankGrid.transform.childCount - 1; n >= 0; n--)
             {
+                Transform child = uiRankGrid.transform.GetChild(n);
                 // Each child is detached before it is destroyed. Destroy only takes effect at the
                 // end of the frame, and detaching first keeps stale rows from counting as grid
-                // children in the meantime.
+                // children in the meantime. The loop runs from the last child, as detaching
+                // shifts the later ones down.
                 child.parent = null;
                 GameObject.Destroy(child.gameObject);
             }

@@ -100,7 +100,7 @@ public class TextControl : MonoBehaviour {
 			"Run 1,500 meters within a game.","Get the third Decelerate upgrade.","Get Maximize Souls item and use it.","Run 2,000 meters within a game.","Get the third Bonus Scores upgrade.",
 			"Get Bonus Scores item and use it.","Get 4 Soul pieces within a game.","Get the fifth Shield upgrade.","Run 2,500 meters within a game.",
 			"Get Bonus Scores item.","Get the fifth Decelerate upgrade.","Get Soul Magnet item.","Complete 60000 scores within a game.",
-			"Get the fifth Bonus Scores upgrade.","Get 5 Soul pieces and run 500 meters.","Complete 120000 scores within a game.","Get Maximize Souls item.",
+			"Get the fifth Bonus Scores upgrade.","Get 4 Soul pieces and run 500 meters.","Complete 120000 scores within a game.","Get Maximize Souls item.",
 			"Get Tammy's Military costume.","Complete 180000 scores within a game.","Get 4 Soul pieces and run 600 meters.","Complete 360000 scores within a game.",
 			"Unlock Mrs. Kim."};
 

@@ -36,12 +36,13 @@ public class CEvent {
 public enum FacebookProfileImageSize { small, normal, large, square }
 
 public class FacebookUserInfo {
+	public string id { get; private set; }
 	public string name { get; private set; }
 	public int score { get; private set; }
 	public int rank { get; set; }
 
-	// id: the user on the service, which nothing here reads
 	public FacebookUserInfo(string id, string name, int score){
+		this.id = id;
 		this.name = name;
 		this.score = score;
 	}

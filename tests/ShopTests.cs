@@ -59,7 +59,7 @@ public class ShopTests : GameTest {
 		Press(Rows()[1]);	// the middle row: 500 soul
 		List<MBItem> rows = Rows();
 		Assert.Equal(new[] {0, 1}, new[] {rows[0].Index, rows[1].Index});
-		Assert.Equal(170f, rows[0].transform.localPosition.y - rows[1].transform.localPosition.y);
+		Assert.Equal(180f, rows[0].transform.localPosition.y - rows[1].transform.localPosition.y);
 		Press(rows[1]);	// once the third row: 5 blood
 		Assert.Equal(500, DM.TotalSoul);
 		Assert.Equal(5, DM.TotalBlood);

@@ -120,7 +120,7 @@ public class SocialTests : GameTest {
 		Assert.Equal(new Color(0.39f, 0.39f, 0.39f), rows[1].btnSoul.GetComponent<UIButtonColor>().defaultColor);
 		Assert.True(rows[0].btnSoul.GetComponent<BoxCollider>().enabled);
 		Assert.True(rows[2].btnSoul.GetComponent<BoxCollider>().enabled);
-		Assert.Contains(output, l => l.StartsWith("Facebook request to"));
+		Assert.Contains(output, l => l.StartsWith("Facebook request to 11:"));
 		Assert.Equal(new float[] {0f, 1f}, scales);
 
 		// inviting friends from the popup closes it

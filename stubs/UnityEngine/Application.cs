@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (plain stand-in, not a rebuild): Application, Time, Screen, Debug, GUI, Input, Handheld.
+// Stand-in for the Unity engine (plain stand-in, not a rebuild): Application, Time, Screen, Debug, GUI, Event, Input, Handheld.
 using System.Globalization;
 using System.IO;
 
@@ -75,6 +75,14 @@ namespace UnityEngine {
 		public static void DrawTexture(Rect position, Texture image){
 		}
 	}
+
+	// The event an OnGUI call handles: each frame a layout, then a repaint.
+	public class Event {
+		public static Event current { get; internal set; }
+		public EventType type { get; internal set; }
+	}
+
+	public enum EventType { Repaint, Layout }
 
 	public static class Input {
 		public static bool multiTouchEnabled { get; set; }

@@ -91,7 +91,7 @@ namespace UnityEngine {
 			for (int i = 0; i < n; i++) Step();
 		}
 
-		// One frame of 1/60 s: Start, Update, coroutines, OnGUI, then destruction and scene loading.
+		// One frame of 1/60 s: Start, Update, coroutines, OnGUI (layout, then repaint), then destruction and scene loading.
 		public static void Step(){
 			frame++;
 			dt = Time.timeScale / 60.0;
@@ -119,9 +119,12 @@ namespace UnityEngine {
 				Advance(r);
 			}
 			n = scripts.Count;
-			for (int i = 0; i < n; i++) {
-				MonoBehaviour m = scripts[i];
-				if (m._live && m._started && m._onGUI != null) Run(m._onGUI);
+			foreach (EventType type in new[] { EventType.Layout, EventType.Repaint }) {
+				Event.current = new Event { type = type };
+				for (int i = 0; i < n; i++) {
+					MonoBehaviour m = scripts[i];
+					if (m._live && m._started && m._onGUI != null) Run(m._onGUI);
+				}
 			}
 			for (int i = 0; i < pending.Count; i++) DestroyNow(pending[i]);
 			pending.Clear();

@@ -76,9 +76,9 @@ namespace UnityEngine {
 			_euler = new Vector3(Norm(_euler.x + eulerAngles.x), Norm(_euler.y + eulerAngles.y), Norm(_euler.z + eulerAngles.z));
 		}
 
-		// Over a copy, so children can be destroyed or moved while iterating.
+		// As in Unity, by index over the live children: moving a child away mid-loop skips the next.
 		public IEnumerator GetEnumerator(){
-			return _children.ToArray().GetEnumerator();
+			for (int i = 0; i < _children.Count; i++) yield return _children[i];
 		}
 
 		internal static float Norm(float a){
